@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class cameraBackgroun : MonoBehaviour
+{
+    public float Red;
+    public float Green;
+    public float Blue;
+    public float Alfa;
+    
+    public virtual void Start()
+    {
+        // Each channel is random in 0 to 1, giving a new background each start.
+        Red = UnityEngine.Random.Range(0.0F, 1.0F);
+        Green = UnityEngine.Random.Range(0.0F, 1.0F);
+        Blue = UnityEngine.Random.Range(0.0F, 1.0F);
+        // Alpha 0 only matters where the camera's background alpha is used.
+        Alfa = 0;
+        // backgroundColor is a struct copy, so each change is written back.
+        Color color = gameObject.GetComponent<Camera>().backgroundColor;
+        color.r = Red;
+        gameObject.GetComponent<Camera>().backgroundColor = color;
+        color = gameObject.GetComponent<Camera>().backgroundColor;
+        color.g = Green;
+        gameObject.GetComponent<Camera>().backgroundColor = color;
+        color = gameObject.GetComponent<Camera>().backgroundColor;
+        color.b = Blue;
+        gameObject.GetComponent<Camera>().backgroundColor = color;
+        color = gameObject.GetComponent<Camera>().backgroundColor;
+        color.a = Alfa;
+        gameObject.GetComponent<Camera>().backgroundColor = color;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,343 @@
+using UnityEngine;
+using System.Collections;
+
+using UnityEngine.UI;
+
+/// <summary>
+/// Mirrors goalDedectAway but saves its count under "playerScore".
+/// </summary>
+[System.Serializable]
+public class goalDedectHome : MonoBehaviour
+{
+
+	public GameObject ball;
+
+
+	
+	public GameObject football;
+	public GameObject cartoonbox;
+	public GameObject basketball;
+	public GameObject rugbyball;
+	public GameObject tennisball;
+	public GameObject beachball;
+	
+	public GameObject floorfootball;
+	public GameObject floorcartoonbox;
+	public GameObject floorbasketball;
+	public GameObject floorrugbyball;
+	public GameObject floortennisball;
+	public GameObject floorbeachball;
+	
+	public int ballselect;
+
+	public Text scoreText;
+	public int score;
+	public Rigidbody player1;
+	public Rigidbody player2;
+	public Rigidbody player3;
+	public Rigidbody rakip1;
+	public Rigidbody rakip2;
+	public Rigidbody rakip3;
+
+	public float speed;
+	public float speedTop;
+	public bool isGoal;
+
+
+
+	public Transform CrowdSound;
+	public Transform whistlleSound;
+
+
+	public void Start () {
+		speed=10;
+		speedTop=5;
+		score = 0;
+		UpdateScore ();
+
+	}
+
+	/// <summary>
+	/// Scoring counts only an object named "top", and only once per reset because of isGoal.
+	/// </summary>
+	public void OnTriggerEnter (Collider col) {
+		if (col.gameObject.name == "top" && !isGoal) {
+			isGoal = true;
+			AddScore (1);
+			UpdateScore ();
+
+			CrowdSound.GetComponent<AudioSource>().Play();//KALABALIK SESİ
+			StartCoroutine (Wait ());
+
+
+
+		}
+
+	}
+
+
+
+	// Update is called once per frame
+	public void Update () {
+		
+
+		// Saved every frame, so a restart overwrites the earlier value with 0 from Start.
+		PlayerPrefs.SetInt ("playerScore", score);
+
+
+
+		//-------------------------------------OPTİMİZASYON---------------------------
+		if (isGoal==true) {
+			//GOL  YEDIKTEN SONRA CHARACTERLER KOIDNOLACAK
+
+
+			player1.isKinematic = true;
+			// Players become kinematic so MoveTowards can place them without physics pushing back.
+			player2.isKinematic = true;
+			player3.isKinematic = true;
+			rakip1.isKinematic = true;
+			rakip2.isKinematic = true;
+			rakip3.isKinematic = true;
+			//TOPUN DURMASI İCİN     
+			football.GetComponent<Collider>().material.bounciness=0.001f;
+			cartoonbox.GetComponent<Collider>().material.bounciness=0.001f;
+			basketball.GetComponent<Collider>().material.bounciness=0.001f;
+			rugbyball.GetComponent<Collider>().material.bounciness=0.001f;
+			tennisball.GetComponent<Collider>().material.bounciness=0.001f;
+			beachball.GetComponent<Collider>().material.bounciness=0.001f;
+			//----------------------------------------------------------
+			
+			var step = speed * Time.deltaTime; // calculate distance to move (sabit gitmesi icin)
+			
+			player1.transform.position = Vector3.MoveTowards(player1.transform.position, new Vector3(-7, 2.5f, 0), step);
+			player2.transform.position = Vector3.MoveTowards(player2.transform.position, new Vector3(-14,2.5f, 0), step);
+			player3.transform.position = Vector3.MoveTowards(player3.transform.position, new Vector3(-20, 2.5f, 0), step);
+
+			rakip1.transform.position = Vector3.MoveTowards(rakip1.transform.position, new Vector3(1.2f, 2.5f, 0), step);
+			rakip2.transform.position = Vector3.MoveTowards(rakip2.transform.position, new Vector3(7.2f, 2.5f, 0), step);
+			rakip3.transform.position = Vector3.MoveTowards(rakip3.transform.position, new Vector3(14.1f, 2.5f, 0), step);
+			
+			
+			//tarafsız
+			int rotate = 0;
+			
+			// The quaternion components are zeroed directly to remove x and z tilt.
+			Quaternion rot1 = player1.transform.rotation;		
+			rot1.x = rotate;
+			player1.transform.rotation = rot1;
+			
+			int rotate2 = 0;
+			Quaternion rot2 = player2.transform.rotation;		
+			rot2.x = rotate2;
+			player2.transform.rotation = rot2;
+			
+			int rotate3 = 0;
+			Quaternion rot3 = player3.transform.rotation;		
+			rot3.x = rotate3;
+			player3.transform.rotation = rot3;
+			
+			int rotate4 = 0;
+			
+			Quaternion rot4 = rakip1.transform.rotation;		
+			rot4.x = rotate4;
+			rakip1.transform.rotation = rot4;
+			
+			int rotate5 = 0;
+			Quaternion rot5 = rakip2.transform.rotation;		
+			rot5.x = rotate5;
+			rakip2.transform.rotation = rot5;
+			
+			int rotate6 = 0;
+			Quaternion rot6 = rakip3.transform.rotation;		
+			rot6.x = rotate6;
+			rakip3.transform.rotation = rot6;
+			
+			
+			int rotate7 = 0;
+			
+			Quaternion rot7 = player1.transform.rotation;		
+			rot7.z = rotate7;
+			player1.transform.rotation = rot7;
+			
+			int rotate8 = 0;
+			Quaternion rot8 = player2.transform.rotation;		
+			rot8.z = rotate8;
+			player2.transform.rotation = rot8;
+			
+			int rotate9 = 0;
+			Quaternion rot9 = player3.transform.rotation;		
+			rot9.z = rotate9;
+			player3.transform.rotation = rot9;
+			int rotate10 = 0;
+			
+			Quaternion rot10 = rakip1.transform.rotation;		
+			rot10.z = rotate10;
+			rakip1.transform.rotation = rot10;
+			
+			int rotate11 = 0;
+			Quaternion rot11 = rakip2.transform.rotation;		
+			rot11.z = rotate11;
+			rakip2.transform.rotation = rot11;
+			
+			int rotate12 = 0;
+			Quaternion rot12 = rakip3.transform.rotation;		
+			rot12.z = rotate12;
+			rakip3.transform.rotation = rot12;
+			
+	
+		}//-------------------------------------OPTİMİZASYON---------------------------
+		
+	}//UPDATE SON
+	
+	public void AddScore(int newScoreValue){
+		score += newScoreValue;
+		UpdateScore();
+	}
+
+	public void UpdateScore(){
+		scoreText.text = string.Empty + score;
+	}
+
+
+	/// <summary>
+	/// The ball is frozen and placed after 4 s, then released 2 s later together with the players.
+	/// </summary>
+	IEnumerator  Wait(){
+		//----------------TOP RESETLENME------------------------
+		yield return new WaitForSeconds(4);
+		ball.GetComponent<Rigidbody>().isKinematic = true;
+		ball.transform.position = new Vector3 (-3, 12, 0);
+		
+		//-------------------------------------------------------
+		yield return new WaitForSeconds(2);
+		ball.GetComponent<Rigidbody>().isKinematic = false;
+		
+		//------KARAKTER KONTROLÜ-------
+		player1.isKinematic = false;
+		player2.isKinematic = false;
+		player3.isKinematic = false;
+		rakip1.isKinematic = false;
+		rakip2.isKinematic = false;
+		rakip3.isKinematic = false;
+		//----------------------------WHİSTLLE SES
+		
+
+		
+		whistlleSound.GetComponent<AudioSource>().Play();
+		
+		
+		//-------BALL ESNEK NESNESİ-------------
+		ball.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4, 4),5,Random.Range(-4, 4));
+			football.GetComponent<Collider>().material.bounciness=0.9f;
+			cartoonbox.GetComponent<Collider>().material.bounciness=0.2f;
+			basketball.GetComponent<Collider>().material.bounciness=0.95f;
+			rugbyball.GetComponent<Collider>().material.bounciness=0.85f;
+			tennisball.GetComponent<Collider>().material.bounciness=0.95f;
+			beachball.GetComponent<Collider>().material.bounciness=0.8f;
+		
+		
+		
+		//------TOP RANDOM---------
+		ballselect = Random.Range(0, 6);
+		switch (ballselect) {	//TOPLARI AKTİF DEAKTİF YAPIYOR    
+		case 0:
+			football.SetActive (true);
+			cartoonbox.SetActive (false);
+			basketball.SetActive (false);
+			rugbyball.SetActive (false);
+			tennisball.SetActive (false);
+			beachball.SetActive (false);
+			
+			floorfootball.SetActive (true);
+			floorcartoonbox.SetActive (false);
+			floorbasketball.SetActive (false);
+			floorrugbyball.SetActive (false);
+			floortennisball.SetActive (false);
+			floorbeachball.SetActive (false);
+			
+			break;
+		case 1:
+			football.SetActive (false);
+			cartoonbox.SetActive (true);
+			basketball.SetActive (false);
+			rugbyball.SetActive (false);
+			tennisball.SetActive (false);
+			beachball.SetActive (false);
+			
+			floorfootball.SetActive (false);
+			floorcartoonbox.SetActive (true);
+			floorbasketball.SetActive (false);
+			floorrugbyball.SetActive (false);
+			floortennisball.SetActive (false);
+			floorbeachball.SetActive (false);
+			
+			break;
+		case 2:
+			football.SetActive (false);
+			cartoonbox.SetActive (false);
+			basketball.SetActive (true);
+			rugbyball.SetActive (false);
+			tennisball.SetActive (false);
+			beachball.SetActive (false);
+			
+			floorfootball.SetActive (false);
+			floorcartoonbox.SetActive (false);
+			floorbasketball.SetActive (true);
+			floorrugbyball.SetActive (false);
+			floortennisball.SetActive (false);
+			floorbeachball.SetActive (false);
+			
+			break;
+		case 3:
+			football.SetActive (false);
+			cartoonbox.SetActive (false);
+			basketball.SetActive (false);
+			rugbyball.SetActive (true);
+			tennisball.SetActive (false);
+			beachball.SetActive (false);
+			
+			floorfootball.SetActive (false);
+			floorcartoonbox.SetActive (false);
+			floorbasketball.SetActive (false);
+			floorrugbyball.SetActive (true);
+			floortennisball.SetActive (false);
+			floorbeachball.SetActive (false);
+			
+			break;
+		case 4:
+			football.SetActive (false);
+			cartoonbox.SetActive (false);
+			basketball.SetActive (false);
+			rugbyball.SetActive (false);
+			tennisball.SetActive (true);
+			beachball.SetActive (false);
+			
+			floorfootball.SetActive (false);
+			floorcartoonbox.SetActive (false);
+			floorbasketball.SetActive (false);
+			floorrugbyball.SetActive (false);
+			floortennisball.SetActive (true);
+			floorbeachball.SetActive (false);
+			
+			break;
+		case 5:
+			football.SetActive (false);
+			cartoonbox.SetActive (false);
+			basketball.SetActive (false);
+			rugbyball.SetActive (false);
+			tennisball.SetActive (false);
+			beachball.SetActive (true);
+			
+			floorfootball.SetActive (false);
+			floorcartoonbox.SetActive (false);
+			floorbasketball.SetActive (false);
+			floorrugbyball.SetActive (false);
+			floortennisball.SetActive (false);
+			floorbeachball.SetActive (true);
+			
+			break;
+		}
+		// Clearing this only at the end keeps goals blocked through the whole reset.
+		isGoal = false;
+	}
+}
