@@ -54,6 +54,7 @@ public class jerseySelect : MonoBehaviour {
 	
 	void  Update (){
 		
+		PlayerPrefs.SetInt("jno", jno);
 		if(jno == 0){
 			jersey.mainTexture = arsenal;
 			jName.text = "Ars London";
