@@ -13,6 +13,8 @@ static class Scene
         Application.LoadLevel(level);
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
+        Application.quitRequested = false;
+        Application.openedURL = null;
     }
 
     public static T Add<T>(string name = "thing") where T : Component, new() => new GameObject(name).AddComponent<T>();
@@ -24,11 +26,14 @@ static class Scene
         while (Time.timeSinceLevelLoad < end - 0.001f) Host.Frame();
     }
 
-    /// <summary>Gives every Texture field a blank texture named as the field, as the scene's kit art is.</summary>
-    public static void Textures(object script)
+    /// <summary>Gives every Texture and Material field a blank one named as the field, as the scene's kit art is.</summary>
+    public static void Art(object script)
     {
         foreach (FieldInfo field in script.GetType().GetFields())
+        {
             if (field.FieldType == typeof(Texture)) field.SetValue(script, new Texture { name = field.Name });
+            if (field.FieldType == typeof(Material)) field.SetValue(script, new Material { name = field.Name });
+        }
     }
 
     public static bool Playing(GameObject sound) => sound.GetComponent<AudioSource>().isPlaying;

@@ -7,8 +7,7 @@ public class TournamentTests
     static turnuvaKontrol Menu()
     {
         turnuvaKontrol menu = Scene.Add<turnuvaKontrol>("turnuvaKontrol");
-        Scene.Textures(menu);
-        menu.jersey = new Material();
+        Scene.Art(menu);
         menu.currentLevelText = Scene.Add<Text>();
         menu.highScoreText = Scene.Add<Text>();
         menu.rakipText = Scene.Add<Text>();
