@@ -24,6 +24,8 @@ public class RakipAIKaleci : MonoBehaviour
     {
         rb = GetComponent<Rigidbody>();
         rot = 0;
+        // Jump repeats every 2 seconds after 1 second.
+        InvokeRepeating("Jump", 1.0F, 2.0F);
     }
     
     public virtual void Jump()
@@ -122,7 +124,5 @@ public class RakipAIKaleci : MonoBehaviour
 
     public virtual void Main()
     {
-        // Jump repeats every 2 seconds after 1 second, but only once Main is called.
-        InvokeRepeating("Jump", 1.0F, 2.0F);
     }
 }
