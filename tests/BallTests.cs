@@ -52,7 +52,7 @@ public class BallTests
     public void BounceZonesSetTheBounceOfTheBallThatEnters(Type type, float bounce)
     {
         Scene.Fresh("gameTurnuva");
-        dynamic zone = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(new GameObject("zone"), null);
+        MonoBehaviour zone = Scene.Add(type, new GameObject("zone"));
         string[] fields = { "ball", "box", "basket", "rugby", "tennis", "beach" };
         GameObject[] balls = new GameObject[6];
         for (int i = 0; i < 6; i++)

@@ -12,7 +12,7 @@ public class PlayerTests
         Scene.Fresh("gameTurnuva");
         ball = MatchScene.Body("top");
         body = MatchScene.Body("Player1");
-        MonoBehaviour script = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(body.gameObject, null);
+        MonoBehaviour script = Scene.Add(type, body.gameObject);
         GameObject rakipF = new GameObject("rakipF");
         rakipF.AddComponent<SkinnedMeshRenderer>().material = new Material { mainTexture = new Texture { name = kit } };
         GameObject leg = new GameObject("Leg");

@@ -19,6 +19,10 @@ static class Scene
 
     public static T Add<T>(string name = "thing") where T : Component, new() => new GameObject(name).AddComponent<T>();
 
+    /// <summary>Adds a script given by its type, for tests that run alike over several scripts.</summary>
+    public static MonoBehaviour Add(System.Type type, GameObject thing) =>
+        (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(thing, null);
+
     /// <summary>Runs frames until that much scaled time has passed.</summary>
     public static void Run(float seconds)
     {
