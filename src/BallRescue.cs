@@ -11,8 +11,8 @@ public class BallRescue : MonoBehaviour
     public Rigidbody ball;
     
     /// <summary>
-    /// Each entry starts its own seven second wait, so a ball that leaves and re-enters early can
-    /// still be lifted by an older wait finishing.
+    /// Each entry starts a seven second wait; leaving stops it, so only seven seconds inside lift
+    /// the ball.
     /// </summary>
     public virtual void OnTriggerEnter(Collider col)
     {
@@ -29,6 +29,7 @@ public class BallRescue : MonoBehaviour
         {
             TopKosede = false;
             sayi = 0;
+            StopAllCoroutines();
         }
     }
     

@@ -31,8 +31,8 @@ public class kalefoul : MonoBehaviour {
 
 		noToplam = no1 + no2 + no3;
 		
-		// Each time the total reaches 3 a new 10-second wait starts; if a player leaves, Update
-		// clears foul at once.
+		// Each time the total reaches 3 a new 10-second wait starts; if a player leaves, the wait
+		// stops and Update clears foul at once.
 		if(noToplam == 3)
 			StartCoroutine(Wait());
 		
@@ -47,7 +47,7 @@ public class kalefoul : MonoBehaviour {
 		if(col.gameObject.name == "Player3") no3 = 0;
 		
 		noToplam = no1 + no2 + no3;
-
+		if(noToplam != 3) StopAllCoroutines();
 		
 		
 	}

@@ -108,10 +108,14 @@ public class BallTests
         kalefoul area = Area(out Rigidbody[] players);
         Scene.Run(5);
         Enter(area, "OnTriggerExit", players[2].gameObject);
-        Scene.Run(6);
+        Scene.Run(1);
+        Enter(area, "OnTriggerEnter", players[2].gameObject);
+        Scene.Run(5);
         Assert.False(area.foul);
         Assert.False(Scene.Playing(area.buzzer));
         Assert.Equal(new Vector3(19.56f, -7, 0), area.duvar.position);
+        Scene.Run(5.1f);
+        Assert.True(area.foul);
     }
 
     [Fact]
