@@ -59,9 +59,9 @@ public class turnuvaKontrol : MonoBehaviour {
 		if(listNo==14) {this.jersey.mainTexture = real;rakipText.text="Madryd R 14/14";}
 	}
 	public void Listup () {
-		// Values up to 15 are incremented, so this can store 16 before wrapping to 1 on the next
-		// call.
-		if(listNo<=15) listNo++;
+		// Levels below 15 are incremented; after 15, the champion's level as in the game, it
+		// wraps to 1.
+		if(listNo<15) listNo++;
 		else listNo=1;
 		PlayerPrefs.SetInt("CurrentLevel",listNo);
 	}

@@ -60,7 +60,7 @@ public class TournamentTests
     }
 
     [Fact]
-    public void MenuStartsAtLevelOneKeepsTheBestAndWrapsAfterSixteen()
+    public void MenuStartsAtLevelOneKeepsTheBestAndWrapsAfterFifteen()
     {
         Scene.Fresh("turnuvaMenu");
         turnuvaKontrol menu = Menu();
@@ -76,9 +76,9 @@ public class TournamentTests
         Assert.Equal("Best : Level 9", menu.highScoreText.text);
         Assert.Equal(9, PlayerPrefs.GetInt("HighScore"));
 
-        menu.listNo = 15;
+        menu.listNo = 14;
         menu.Listup();
-        Assert.Equal(16, PlayerPrefs.GetInt("CurrentLevel"));
+        Assert.Equal(15, PlayerPrefs.GetInt("CurrentLevel"));
         menu.Listup();
         Assert.Equal(1, PlayerPrefs.GetInt("CurrentLevel"));
     }
