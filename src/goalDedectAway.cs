@@ -247,7 +247,7 @@ public class goalDedectAway : MonoBehaviour
 
 
 		//-------BALL ESNEK NESNESİ-------------
-		ball.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4, 4),5,Random.Range(-4, 4));
+		ball.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4, 5),5,Random.Range(-4, 5));
 			// Restores each ball's own bounce after the 0.001 used while paused.
 			football.GetComponent<Collider>().material.bounciness=0.9f;
 			cartoonbox.GetComponent<Collider>().material.bounciness=0.2f;

@@ -227,7 +227,7 @@ public class goalDedectHome : MonoBehaviour
 		
 		
 		//-------BALL ESNEK NESNESİ-------------
-		ball.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4, 4),5,Random.Range(-4, 4));
+		ball.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4, 5),5,Random.Range(-4, 5));
 			football.GetComponent<Collider>().material.bounciness=0.9f;
 			cartoonbox.GetComponent<Collider>().material.bounciness=0.2f;
 			basketball.GetComponent<Collider>().material.bounciness=0.95f;

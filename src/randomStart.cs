@@ -4,8 +4,8 @@ public class randomStart : MonoBehaviour {
 
 	void  Start (){
 		
-		// Random.Range with int arguments gives whole numbers from -4 to 3.
-		GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4,4),5,Random.Range(-4,4));
+		// Random.Range with int arguments leaves out the max, so this gives whole numbers from -4 to 4.
+		GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4,5),5,Random.Range(-4,5));
 		
 	}
 }

@@ -15,7 +15,7 @@ public class stackedball : MonoBehaviour {
 		if(GetComponent<Rigidbody>().velocity == new Vector3(0,0,0)){
 			
 			
-			GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4,4),10,Random.Range(-4,4));
+			GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4,5),10,Random.Range(-4,5));
 		}
 	}
 }

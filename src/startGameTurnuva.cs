@@ -180,8 +180,8 @@ public class startGameTurnuva : MonoBehaviour {
 		rakip3.isKinematic = false;
 		whistle.GetComponent<AudioSource>().Play();
 		
-		// x and z are whole numbers from -4 to 3, while the upward push is always 5.
-		ball.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4,4),5,Random.Range(-4,4));
+		// x and z are whole numbers from -4 to 4, while the upward push is always 5.
+		ball.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-4,5),5,Random.Range(-4,5));
 		
 		
 		matchTimerText.enabled = true;

@@ -43,7 +43,7 @@ public class BallTests
         Assert.Equal(new Vector3(0, 0.1f, 0), moving.velocity);
         Assert.Equal(5, kicked.velocity.y);
         foreach (Rigidbody ball in new[] { stuck, kicked })
-            Assert.True(ball.velocity.x == MathF.Floor(ball.velocity.x) && ball.velocity.x >= -4 && ball.velocity.x < 4 && ball.velocity.z >= -4 && ball.velocity.z < 4);
+            Assert.True(ball.velocity.x == MathF.Floor(ball.velocity.x) && ball.velocity.x >= -4 && ball.velocity.x <= 4 && ball.velocity.z >= -4 && ball.velocity.z <= 4);
     }
 
     [Theory]

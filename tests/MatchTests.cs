@@ -42,7 +42,7 @@ public class MatchTests
         Assert.False(scene.top.isKinematic);
         Assert.All(scene.bodies, body => Assert.False(body.isKinematic));
         Assert.True(Scene.Playing(scene.homeGoal.whistlleSound));
-        Assert.InRange(scene.top.velocity.x, -4, 3);
+        Assert.InRange(scene.top.velocity.x, -4, 4);
         Assert.Equal(5, scene.top.velocity.y);
         Assert.Equal(0.9f, scene.balls[0].GetComponent<Collider>().material.bounciness);
         Assert.Equal(0.8f, scene.balls[5].GetComponent<Collider>().material.bounciness);
