@@ -126,70 +126,58 @@ public class goalDedectAway : MonoBehaviour
 			
 			
 			//tarafsız
-			int rotate = 0;
 			
 			// This writes the raw quaternion components, not Euler angles, to clear tilt around x
 			// and z.
 			Quaternion rot1 = player1.transform.rotation;		
-			rot1.x = rotate;
+			rot1.x = 0;
 			player1.transform.rotation = rot1;
 			
-			int rotate2 = 0;
 			Quaternion rot2 = player2.transform.rotation;		
-			rot2.x = rotate2;
+			rot2.x = 0;
 			player2.transform.rotation = rot2;
 			
-			int rotate3 = 0;
 			Quaternion rot3 = player3.transform.rotation;		
-			rot3.x = rotate3;
+			rot3.x = 0;
 			player3.transform.rotation = rot3;
 			
-			int rotate4 = 0;
 			
 			Quaternion rot4 = rakip1.transform.rotation;		
-			rot4.x = rotate4;
+			rot4.x = 0;
 			rakip1.transform.rotation = rot4;
 			
-			int rotate5 = 0;
 			Quaternion rot5 = rakip2.transform.rotation;		
-			rot5.x = rotate5;
+			rot5.x = 0;
 			rakip2.transform.rotation = rot5;
 			
-			int rotate6 = 0;
 			Quaternion rot6 = rakip3.transform.rotation;		
-			rot6.x = rotate6;
+			rot6.x = 0;
 			rakip3.transform.rotation = rot6;
 			
 			
-			int rotate7 = 0;
 			
 			Quaternion rot7 = player1.transform.rotation;		
-			rot7.z = rotate7;
+			rot7.z = 0;
 			player1.transform.rotation = rot7;
 			
-			int rotate8 = 0;
 			Quaternion rot8 = player2.transform.rotation;		
-			rot8.z = rotate8;
+			rot8.z = 0;
 			player2.transform.rotation = rot8;
 			
-			int rotate9 = 0;
 			Quaternion rot9 = player3.transform.rotation;		
-			rot9.z = rotate9;
+			rot9.z = 0;
 			player3.transform.rotation = rot9;
-			int rotate10 = 0;
 			
 			Quaternion rot10 = rakip1.transform.rotation;		
-			rot10.z = rotate10;
+			rot10.z = 0;
 			rakip1.transform.rotation = rot10;
 			
-			int rotate11 = 0;
 			Quaternion rot11 = rakip2.transform.rotation;		
-			rot11.z = rotate11;
+			rot11.z = 0;
 			rakip2.transform.rotation = rot11;
 			
-			int rotate12 = 0;
 			Quaternion rot12 = rakip3.transform.rotation;		
-			rot12.z = rotate12;
+			rot12.z = 0;
 			rakip3.transform.rotation = rot12;
 			
 	
