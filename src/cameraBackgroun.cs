@@ -17,17 +17,11 @@ public class cameraBackgroun : MonoBehaviour
         Blue = UnityEngine.Random.Range(0.0F, 1.0F);
         // Alpha 0 only matters where the camera's background alpha is used.
         Alfa = 0;
-        // backgroundColor is a struct copy, so each change is written back.
+        // backgroundColor is a struct copy, so the changed colour is written back.
         Color color = gameObject.GetComponent<Camera>().backgroundColor;
         color.r = Red;
-        gameObject.GetComponent<Camera>().backgroundColor = color;
-        color = gameObject.GetComponent<Camera>().backgroundColor;
         color.g = Green;
-        gameObject.GetComponent<Camera>().backgroundColor = color;
-        color = gameObject.GetComponent<Camera>().backgroundColor;
         color.b = Blue;
-        gameObject.GetComponent<Camera>().backgroundColor = color;
-        color = gameObject.GetComponent<Camera>().backgroundColor;
         color.a = Alfa;
         gameObject.GetComponent<Camera>().backgroundColor = color;
     }
