@@ -32,8 +32,7 @@ public class RakipAI : MonoBehaviour
         jumped = false;
         // Kit texture name sets difficulty; an unknown name keeps the serialized frekans and shoot
         // values.
-        SkinnedMeshRenderer rakip = default(SkinnedMeshRenderer);
-        rakip = rakipF.GetComponent<SkinnedMeshRenderer>();
+        SkinnedMeshRenderer rakip = rakipF.GetComponent<SkinnedMeshRenderer>();
         if(rakip.material.mainTexture.name == "real")
         {
             // Lower frekans means more frequent periodic jumps, and shoot drops by 2 down this
