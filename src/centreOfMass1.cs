@@ -71,30 +71,15 @@ public class centreOfMass1 : MonoBehaviour
     {
         // Jumps only below y = 5 and below 3 in each horizontal velocity axis; every other case
         // does nothing.
-        if(rb.position.y >= 5)
+        if(rb.position.y < 5)
         {
-        }
-        else
-        {
-            if(rb.velocity.x >= 3)
+            if(rb.velocity.x < 3)
             {
-            }
-            else
-            {
-                if(rb.velocity.x <= - 3)
+                if(rb.velocity.x > -3)
                 {
-                }
-                else
-                {
-                    if(rb.velocity.z >= 3)
+                    if(rb.velocity.z < 3)
                     {
-                    }
-                    else
-                    {
-                        if(rb.velocity.z <= - 3)
-                        {
-                        }
-                        else
+                        if(rb.velocity.z > -3)
                         {
                             rb.AddForce(rb.transform.up * 5000);
                         }

@@ -58,17 +58,13 @@ public class secondPlayer : MonoBehaviour {
 		
 		
 		
-		if(ball.position.y >= -3){
-			
-		} else {
+		if(ball.position.y < -3){
 			Vector3 ballPosition = ball.position;
 			ballPosition.y = 20;
 			ball.position = ballPosition;
 		}
 
-		if(rb.position.y >= -2){
-			
-		} else {
+		if(rb.position.y < -2){
 			Vector3 rbPosition = rb.position;
 			rbPosition.y = 3;
 			rb.position = rbPosition;
@@ -99,17 +95,9 @@ public class secondPlayer : MonoBehaviour {
 		
 		// Jumps only near the ground and when horizontal speed is under 3 on both axes, so mid-air
 		// or fast-running jumps are ignored.
-		if(rb.position.y >= 5){
-			
-		} else if(rb.velocity.x >= 3){
-			
-		} else if(rb.velocity.x <= -3){
-			
-		} else if(rb.velocity.z >= 3){
-			
-		} else if(rb.velocity.z <= -3){
-			
-		} else {rb.AddForce(rb.transform.up * 5000);}
+		if(rb.position.y < 5 && rb.velocity.x < 3 && rb.velocity.x > -3 && rb.velocity.z < 3 && rb.velocity.z > -3){
+			rb.AddForce(rb.transform.up * 5000);
+		}
 		
 		
 	}
@@ -121,9 +109,7 @@ public class secondPlayer : MonoBehaviour {
 			
 			// Only a hit from above y 2.25 pushes the ball; the forward force scales with -z,
 			// which draws the ball back toward z = 0.
-			if(rb.position.y <= 2.25f){
-				
-			} else {
+			if(rb.position.y > 2.25f){
 				ball.GetComponent<Rigidbody>().AddForce(ball.GetComponent<Rigidbody>().transform.up * 0.5f);
 				ball.GetComponent<Rigidbody>().AddForce(ball.GetComponent<Rigidbody>().transform.right*-2);
 				ball.GetComponent<Rigidbody>().AddForce(ball.GetComponent<Rigidbody>().transform.forward*-ball.position.z * 4);
