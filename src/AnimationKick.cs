@@ -6,8 +6,4 @@ public class AnimationKick : MonoBehaviour {
 		// Plays the default clip of this object's Animation component from its start.
 		GetComponent<Animation>().Play();
 	}
-	
-	virtual public void  Main (){
-	}
-	
 }

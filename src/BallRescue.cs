@@ -54,8 +54,4 @@ public class BallRescue : MonoBehaviour
         yield return new WaitForSeconds(7);
         TopKosede = true;
     }
-    
-    public virtual void Main()
-    {
-    }
 }

@@ -195,7 +195,4 @@ public class RakipAI : MonoBehaviour
             }
         }
     }
-    public virtual void Main()
-    {
-    }
 }

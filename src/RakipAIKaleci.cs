@@ -121,8 +121,4 @@ public class RakipAIKaleci : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

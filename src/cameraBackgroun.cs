@@ -25,8 +25,4 @@ public class cameraBackgroun : MonoBehaviour
         color.a = Alfa;
         gameObject.GetComponent<Camera>().backgroundColor = color;
     }
-    
-    public virtual void Main()
-    {
-    }
 }

@@ -104,7 +104,4 @@ public class centreOfMass1 : MonoBehaviour
             }
         }
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -104,8 +104,4 @@ public class centreOfMass2 : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

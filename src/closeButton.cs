@@ -18,9 +18,4 @@ public class closeButton : MonoBehaviour
     {
         gameObject.SetActive(false);
     }
-    
-    public virtual void Main()
-    {
-
-    }
 }

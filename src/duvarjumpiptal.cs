@@ -55,8 +55,4 @@ public class duvarjumpiptal : MonoBehaviour
             tennis.GetComponent<Collider>().material.bounciness = 0;
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }

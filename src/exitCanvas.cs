@@ -26,8 +26,4 @@ public class exitCanvas : MonoBehaviour
         // Has no effect in the editor.
         Application.Quit();
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -65,8 +65,4 @@ public class turnuvaKontrol : MonoBehaviour {
 		else listNo=1;
 		PlayerPrefs.SetInt("CurrentLevel",listNo);
 	}
-	public void Main () {
-	
-
-	}
 }

@@ -30,8 +30,4 @@ public class turnuvaKontrolGame : MonoBehaviour {
 		else champText.SetActive(true);
 		PlayerPrefs.SetInt("CurrentLevel",listNo);
 	}
-	public void Main () {
-	
-
-	}
 }

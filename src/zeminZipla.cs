@@ -33,8 +33,4 @@ public class zeminZipla : MonoBehaviour {
 		if(col.gameObject.name=="beachball")beach.GetComponent<Collider>().material.bounciness=.95f;
 		if(col.gameObject.name=="tennisball")tennis.GetComponent<Collider>().material.bounciness=.95f;
 	}
-	public void Main () {
-	
-
-	}
 }
